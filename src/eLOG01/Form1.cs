@@ -326,6 +326,27 @@ namespace eLOG01
             SetSerialPortComboBox();
             InterData a1 = new InterData();
             mOwnerChannel = a1;
+            // Mono never raises DataReceived, so there a background poll calls its handler while
+            // bytes are waiting, until the form is gone.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                new System.Threading.Thread(delegate()
+                {
+                    while (!IsDisposed)
+                    {
+                        try
+                        {
+                            if (serialPort1.IsOpen && serialPort1.BytesToRead > 0)
+                            {
+                                serialPort1_DataReceived(serialPort1, null);
+                            }
+                        }
+                        catch
+                        { }
+                        System.Threading.Thread.Sleep(20);
+                    }
+                }) { IsBackground = true }.Start();
+            }
         }
 
         private void logDownloadButton_Click(object sender, EventArgs e)
