@@ -381,8 +381,7 @@ namespace eLOG01
                         "当日累计用电量(KWh)","当月累计用电量(KWh)","当年累计用电量(KWh)","总累计用电量(KWh)",
                         "当日累计充电量(KWh)","当月累计充电量(KWh)","当年累计充电量(KWh)","总累计充电量(KWh)"
                     };
-                    // FileMode.Append keeps any existing content, so choosing an existing file
-                    // adds a new header below it.
+                    // The header starts the file anew; the rows are appended below it.
                     InsertData001(tableName, dataValue);
                 }
                 catch
@@ -459,6 +458,12 @@ namespace eLOG01
                     respondFlag = true;//-----单下传部分数据时，如果数据有问题，跳出循环将数据读完------                    
                     timeOutCount=0;
                 }                
+                // Once the reply to the last record is handled, Servo goes false; a lost reply
+                // before that still steps sm back above.
+                if (sm == sn && respondFlag)
+                {
+                    mOwnerChannel.Servo = false;
+                }
                 // Keeps ticking while Servo is true.
                 readLogtimer.Enabled = mOwnerChannel.Servo;
             }
@@ -488,7 +493,7 @@ namespace eLOG01
             {
                 // Values are joined with commas without quoting, and a null value gives an empty
                 // field. A comma inside a value would shift the later columns.
-                FileStream fs = new FileStream(path, FileMode.Append);
+                FileStream fs = new FileStream(path, FileMode.Create);
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.UTF8);
                 string a = "";
                 int b = dataValue.Length;
