@@ -86,9 +86,24 @@ namespace eLOG01.Tests
             "304,0.00,0.00,0.00,3.20,11.80,37.76,0.00,11.80,23.90,55,13.2,11.8,CutOut,NotCharging,Overvoltage,ShortCircuit,RatedVoltageError,0.20,3.53,40.28,120.58,0.38,8.98,95.18,310.83,2026/12/1  8:40:5",
         };
 
+        /// <summary>
+        /// Reads the CSV as it stands, sharing it with the program's writes.
+        /// </summary>
+        static string[] Lines(string csv)
+        {
+            if (!File.Exists(csv))
+            {
+                return new string[0];
+            }
+            using (StreamReader reader = new StreamReader(new FileStream(csv, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                return reader.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
         static bool Downloaded(string csv)
         {
-            string[] lines = File.Exists(csv) ? File.ReadAllLines(csv) : new string[0];
+            string[] lines = Lines(csv);
             return lines.Length == Rows.Length + 1 && lines[0].StartsWith("记录号,PV电流(A),") && lines.Skip(1).SequenceEqual(Rows);
         }
 
@@ -132,7 +147,7 @@ namespace eLOG01.Tests
                 window.SaveAs(csv);
                 window.Press(window.Modal(), "OK");
                 Thread.Sleep(1000);
-                Assert.Single(File.ReadAllLines(csv));
+                Assert.Single(Lines(csv));
             }
             File.Delete(csv);
         }

@@ -19,11 +19,24 @@ namespace eLOG01.Tests
 
         public MainWindow()
         {
+            // Under Mono, Idle is raised on the window's thread once the window is up and the
+            // thread waits for messages; a call on the window before that can run inside its
+            // creation.
+            ManualResetEvent idle = new ManualResetEvent(false);
+            EventHandler onIdle = delegate
+            {
+                if (Thread.CurrentThread == thread)
+                {
+                    idle.Set();
+                }
+            };
+            Application.Idle += onIdle;
             thread = new Thread(delegate() { typeof(Form1).Assembly.EntryPoint.Invoke(null, null); });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            WaitFor(() => Application.OpenForms.OfType<Form1>().Any(f => f.IsHandleCreated), 20000);
-            Form = Application.OpenForms.OfType<Form1>().First();
+            idle.WaitOne(20000);
+            Application.Idle -= onIdle;
+            Form = Application.OpenForms.OfType<Form1>().Last();
         }
 
         public static bool WaitFor(Func<bool> done, int milliseconds = 10000)
