@@ -35,8 +35,8 @@ namespace eLOG01.Tests
             using (Device device = new Device(7, Records))
             using (MainWindow window = new MainWindow())
             {
-                window.Open(device.Port);
-                Assert.True(MainWindow.WaitFor(() => window.Text("controllerIDlabel1") == "7"));
+                Assert.True(window.Open(device.Port));
+                Assert.Equal("7", window.Text("controllerIDlabel1"));
                 Assert.Equal("关闭", window.Text("openSerialportButton"));
                 window.Click("openSerialportButton");
                 Assert.True(MainWindow.WaitFor(() => window.Text("openSerialportButton") == "打开"));
@@ -52,8 +52,7 @@ namespace eLOG01.Tests
             using (Device device = new Device(7, Records))
             using (MainWindow window = new MainWindow())
             {
-                window.Open(device.Port);
-                Assert.True(MainWindow.WaitFor(() => window.Text("controllerIDlabel1") == "7"));
+                Assert.True(window.Open(device.Port));
                 window.Click("button1");
                 Assert.True(MainWindow.WaitFor(() => window.Text("LogCountlabel1") == "5"));
                 Assert.Equal("300", window.Text("startLogNumLabel"));
@@ -67,8 +66,7 @@ namespace eLOG01.Tests
             using (Device device = new Device(7, empty))
             using (MainWindow window = new MainWindow())
             {
-                window.Open(device.Port);
-                Assert.True(MainWindow.WaitFor(() => window.Text("controllerIDlabel1") == "7"));
+                Assert.True(window.Open(device.Port));
                 window.Click("button1");
                 window.Press(window.Modal(), "OK");
                 Assert.Equal("", window.Text("startLogNumLabel"));
@@ -114,8 +112,7 @@ namespace eLOG01.Tests
             using (Device device = new Device(7, Records))
             using (MainWindow window = new MainWindow())
             {
-                window.Open(device.Port);
-                Assert.True(MainWindow.WaitFor(() => window.Text("controllerIDlabel1") == "7"));
+                Assert.True(window.Open(device.Port));
                 window.Click("button1");
                 Assert.True(MainWindow.WaitFor(() => window.Text("LogCountlabel1") == "5"));
                 window.Click("logDownloadButton");
@@ -141,8 +138,7 @@ namespace eLOG01.Tests
             using (Device device = new Device(7, Records))
             using (MainWindow window = new MainWindow())
             {
-                window.Open(device.Port);
-                Assert.True(MainWindow.WaitFor(() => window.Text("controllerIDlabel1") == "7"));
+                Assert.True(window.Open(device.Port));
                 window.Click("logDownloadButton");
                 window.SaveAs(csv);
                 window.Press(window.Modal(), "OK");

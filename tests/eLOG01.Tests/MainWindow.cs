@@ -76,10 +76,14 @@ namespace eLOG01.Tests
             Form.BeginInvoke((Action)(() => ((Button)Find(name)).PerformClick()));
         }
 
-        public void Open(string port)
+        /// <summary>
+        /// Chooses the port and clicks 打开; true once the slave ID shows.
+        /// </summary>
+        public bool Open(string port)
         {
             On(() => ((ComboBox)Find("serialPortComboBox")).SelectedItem = port);
             Click("openSerialportButton");
+            return WaitFor(() => Text("controllerIDlabel1") != "");
         }
 
         /// <summary>
