@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 
 namespace eLOG01.Stubs
 {
@@ -68,8 +69,14 @@ namespace eLOG01.Stubs
                         continue;
                     }
                     buffer.RemoveRange(0, length);
-                    output.Write(reply, 0, reply.Length);
-                    output.Flush();
+                    // A long reply goes out in pieces of 64 bytes, 50 ms apart, as a USB serial
+                    // adapter may hand it on, so the program gets it in more than one read.
+                    for (int i = 0; i < reply.Length; i += 64)
+                    {
+                        Thread.Sleep(i == 0 ? 0 : 50);
+                        output.Write(reply, i, Math.Min(64, reply.Length - i));
+                        output.Flush();
+                    }
                 }
             }
             return 0;

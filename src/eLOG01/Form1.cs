@@ -130,10 +130,12 @@ namespace eLOG01
         /// </summary>
         private void OperateSerialPort()
         {
-            // Clears the progress counters so a new download starts from zero.
+            // Clears the progress counters so a new download starts from zero, and drops the bytes
+            // of a reply left unfinished.
             mOwnerChannel.Kd = 0;//----重新读取数据-----
             mOwnerChannel.Accu = 0;
             respondFlag = false;
+            m = 0;
             startReadLogtimer.Stop();
             startReadLogtimer.Dispose();
 
@@ -211,19 +213,20 @@ namespace eLOG01
 
         /// <summary>
         /// SerialPort raises this on a worker thread. Bytes are read here and handled on the UI
-        /// thread through Invoke.
+        /// thread through BeginInvoke, so that closing the port does not wait on the UI thread; the
+        /// timeout timer and the counters are touched there only.
         /// </summary>
         private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            timeOuttimer.Stop();             
-            timeOutBool = false;
-            timeOutCount = 0;
             int n = serialPort1.BytesToRead;
             byte[] TxData = new byte[n];           
              serialPort1.Read(TxData, 0, n);
-             m += n;
-             this.Invoke((EventHandler)(delegate
+             this.BeginInvoke((EventHandler)(delegate
              {
+                 timeOuttimer.Stop();             
+                 timeOutBool = false;
+                 timeOutCount = 0;
+                 m += n;
                  try
                  {
                      // A reply can arrive in several events, so each chunk is appended after the
@@ -234,6 +237,11 @@ namespace eLOG01
                      {
                          case 0:
                              //----串口初始化则获取从机ID----
+                             if (m < 5)
+                             {
+                                 // The rest of the reply has not arrived yet.
+                                 break;
+                             }
                              controllerIDlabel1.Text = TxData2[2].ToString();
                              m = 0;
                              break;
@@ -250,6 +258,11 @@ namespace eLOG01
                                  // 2C gives 300.
                                  startLogNumLabel.Text = (TxData2[5] * 65536 + TxData2[4] * 16777216 + TxData2[7] + TxData2[6] * 256).ToString();
                                  LogCountlabel1.Text = (TxData2[9] * 65536 + TxData2[8] * 16777216 + TxData2[11] + TxData2[10] * 256).ToString();
+                             }
+                             else if (TxData2.Length < 105)
+                             {
+                                 // The rest of the reply has not arrived yet.
+                                 break;
                              }
                              m = 0;
                              respondFlag = false;
@@ -301,11 +314,17 @@ namespace eLOG01
                                  m = 0;
                                  respondFlag = true;                               
                              }
+                             else if (m < 113 && m != 5)
+                             {
+                                 // The rest of the reply has not arrived yet.
+                                 break;
+                             }
                              else if (m != 0)
                              {
+                                 // A failure frame or a wrong length: the same record is asked for
+                                 // again, and the next one waits for its reply.
                                  readRunninglog55();
                                  m = 0;
-                                 respondFlag = true;
                              } 
                              break;
                      }
@@ -404,11 +423,13 @@ namespace eLOG01
 
         private void timeOuttimer_Tick(object sender, EventArgs e)
         {            
-             // Adds 100 per tick. At exactly 2000 with no reply, respondFlag is set so the
-             // download does not wait forever.
+             // Adds 100 per tick. At exactly 2000 with no reply, sm steps back and respondFlag is
+             // set, as in readLogtimer_Tick, so the same record is asked for again.
              timeOutCount=timeOutCount+100;
              while (timeOutCount == 2 * 1000 && timeOutBool)
              {
+                 sm--;
+                 timeOutCount=0;
                  timeOuttimer.Stop();
                  timeOuttimer.Dispose();
                  timeOutBool = false;
@@ -469,18 +490,22 @@ namespace eLOG01
                 // Keeps ticking while Servo is true.
                 readLogtimer.Enabled = mOwnerChannel.Servo;
             }
-            catch
-            {}
+            catch (Exception ex)
+            {
+                // A request that cannot be sent stops the download, and the user is told.
+                readLogtimer.Enabled = false;
+                MessageBox.Show(ex.Message);
+            }
         }
 
         //---下发运行日记---
         private void readRunninglog55()
         { 
-            // Requests record sm with the current slave ID. respondFlag is cleared until the reply
-            // is handled.
+            // Requests record sm - 1 again, the one last asked for, with the current slave ID.
+            // respondFlag is cleared until the reply is handled.
             serialPort1.Write(dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
-                        sm, 1), 0, dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
-                        sm, 1).Length);
+                        sm - 1, 1), 0, dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
+                        sm - 1, 1).Length);
             respondFlag = false;
             mOwnerChannel.Kd = Convert.ToDouble(sm) - Convert.ToDouble(startLogNumLabel.Text);//已读条数
 
@@ -579,8 +604,12 @@ namespace eLOG01
                 sw1.Close();
                 fs1.Close();
             }
-            catch
-            { };
+            catch (Exception ex)
+            {
+                // A row that cannot be written stops the download, and the user is told.
+                readLogtimer.Enabled = false;
+                MessageBox.Show(ex.Message);
+            };
         }
 
 

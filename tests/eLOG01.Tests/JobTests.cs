@@ -132,6 +132,29 @@ namespace eLOG01.Tests
         }
 
         [Fact]
+        public void DownloadIntoAFileInUseSaysSoAndStops()
+        {
+            string csv = Path.GetTempFileName();
+            using (Device device = new Device(7, Records))
+            using (MainWindow window = new MainWindow())
+            {
+                Assert.True(window.Open(device.Port));
+                window.Click("button1");
+                Assert.True(MainWindow.WaitFor(() => window.Text("LogCountlabel1") == "5"));
+                using (new FileStream(csv, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    window.Click("logDownloadButton");
+                    window.SaveAs(csv);
+                    window.Press(window.Modal(), "OK");
+                }
+                // A download that went on would write the later records once the file is free.
+                Thread.Sleep(3000);
+                Assert.Empty(Lines(csv));
+            }
+            File.Delete(csv);
+        }
+
+        [Fact]
         public void DownloadBeforeTheCountIsReadStartsNothing()
         {
             string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
