@@ -357,8 +357,6 @@ namespace eLOG01
                         {
                             if (serialPort1.IsOpen && serialPort1.BytesToRead > 0)
                             {
-                                // Lets the rest of the reply arrive, so that it is read whole.
-                                System.Threading.Thread.Sleep(20);
                                 serialPort1_DataReceived(serialPort1, null);
                             }
                         }
