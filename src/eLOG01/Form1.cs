@@ -15,17 +15,17 @@ namespace eLOG01
         /// </summary>
         private SerialPort port;
         private byte[] TxData1 = new byte[0];
-        private byte[] TxData2 = new byte[0];
+        private byte[] replyData = new byte[0];
         private byte slaveID = 0x01;
         private string[] portName;
         private int signIndex = 0;
         private InterData mOwnerChannel;
         private string path;
         /// <summary>
-        /// Bytes of the current reply gathered so far in TxData2. It is reset to 0 once a reply has
-        /// been handled, so the next reply starts at index 0.
+        /// Bytes of the current reply gathered so far in replyData. It is reset to 0 once a reply
+        /// has been handled, so the next reply starts at index 0.
         /// </summary>
-        private int m=0;
+        private int replyLength=0;
         /// <summary>
         /// sn is one past the last record to read, and sm is the next record to request.
         /// </summary>
@@ -135,7 +135,7 @@ namespace eLOG01
             mOwnerChannel.Kd = 0;//----重新读取数据-----
             mOwnerChannel.Accu = 0;
             respondFlag = false;
-            m = 0;
+            replyLength = 0;
             startReadLogtimer.Stop();
             startReadLogtimer.Dispose();
 
@@ -219,112 +219,112 @@ namespace eLOG01
         private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int n = serialPort1.BytesToRead;
-            byte[] TxData = new byte[n];           
-             serialPort1.Read(TxData, 0, n);
+            byte[] chunk = new byte[n];           
+             serialPort1.Read(chunk, 0, n);
              this.BeginInvoke((EventHandler)(delegate
              {
                  timeOuttimer.Stop();             
                  timeOutBool = false;
                  timeOutCount = 0;
-                 m += n;
+                 replyLength += n;
                  try
                  {
                      // A reply can arrive in several events, so each chunk is appended after the
                      // bytes already held.
-                     Array.Resize(ref TxData2, m);
-                     TxData.CopyTo(TxData2, m - TxData.Length);
+                     Array.Resize(ref replyData, replyLength);
+                     chunk.CopyTo(replyData, replyLength - chunk.Length);
                      switch (signIndex)
                      {
                          case 0:
                              //----串口初始化则获取从机ID----
-                             if (m < 5)
+                             if (replyLength < 5)
                              {
                                  // The rest of the reply has not arrived yet.
                                  break;
                              }
-                             controllerIDlabel1.Text = TxData2[2].ToString();
-                             m = 0;
+                             controllerIDlabel1.Text = replyData[2].ToString();
+                             replyLength = 0;
                              break;
                          case 1:
                              //----获取数据记录条数----                            
-                             if (TxData2.Length == 5)
+                             if (replyData.Length == 5)
                              {
                                  MessageBox.Show("读取失败");
                              }
-                             else if (TxData2.Length == 105)
+                             else if (replyData.Length == 105)
                              {                                 
                                  // Big-endian 32-bit values: bytes 4..7 are the first record
                                  // number and bytes 8..11 the record count. For example, 00 00 01
                                  // 2C gives 300.
-                                 startLogNumLabel.Text = (TxData2[5] * 65536 + TxData2[4] * 16777216 + TxData2[7] + TxData2[6] * 256).ToString();
-                                 LogCountlabel1.Text = (TxData2[9] * 65536 + TxData2[8] * 16777216 + TxData2[11] + TxData2[10] * 256).ToString();
+                                 startLogNumLabel.Text = (replyData[5] * 65536 + replyData[4] * 16777216 + replyData[7] + replyData[6] * 256).ToString();
+                                 LogCountlabel1.Text = (replyData[9] * 65536 + replyData[8] * 16777216 + replyData[11] + replyData[10] * 256).ToString();
                              }
-                             else if (TxData2.Length < 105)
+                             else if (replyData.Length < 105)
                              {
                                  // The rest of the reply has not arrived yet.
                                  break;
                              }
-                             m = 0;
+                             replyLength = 0;
                              respondFlag = false;
                              break;
                          case 2:
                              // Only a complete 113-byte reply is parsed.
-                             if (TxData2.Length == 113)
+                             if (replyData.Length == 113)
                              {
                                  string controllerid = controllerIDlabel1.Text;
                                  string[] dataValue = new string[25];                                
                                 // Big-endian 32-bit record number in bytes 11..14.
-                                dataValue[0] =Convert.ToInt32(TxData2[14] + TxData2[13] * 256 + TxData2[12] * 65536 + TxData2[11] * 16777216).ToString();
+                                dataValue[0] =Convert.ToInt32(replyData[14] + replyData[13] * 256 + replyData[12] * 65536 + replyData[11] * 16777216).ToString();
                                  // 16-bit values are big-endian (high byte at the lower index) and
                                  // scaled by 1/100. For example, 0x04,0xD2 gives 1234, written as
                                  // "12.34".
-                                 dataValue[1] = (Convert.ToDouble(TxData2[24] + TxData2[23] * 256d) / 100d).ToString("0.00");
-                                 dataValue[2] = (Convert.ToDouble(TxData2[22] + TxData2[21] * 256d) / 100d).ToString("0.00");
+                                 dataValue[1] = (Convert.ToDouble(replyData[24] + replyData[23] * 256d) / 100d).ToString("0.00");
+                                 dataValue[2] = (Convert.ToDouble(replyData[22] + replyData[21] * 256d) / 100d).ToString("0.00");
                                  // 32-bit values are two big-endian 16-bit words with the low word
                                  // first. For example, words 0x0001 then 0x0002 give 1 + 2*65536 =
                                  // 131073, written as "1310.73".
-                                 dataValue[3] = ((TxData2[26] + TxData2[25] * 256 + (TxData2[28] + TxData2[27] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[4] = (Convert.ToDouble(TxData2[48] + TxData2[47] * 256d) / 100d).ToString("0.00");
-                                 dataValue[5] = (Convert.ToDouble(TxData2[46] + TxData2[45] * 256d) / 100d).ToString("0.00");
-                                 dataValue[6] = ((TxData2[50] + TxData2[49] * 256d + (TxData2[52] + TxData2[51] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[7] = (Convert.ToDouble(TxData2[32] + TxData2[31] * 256d) / 100d).ToString("0.00");
-                                 dataValue[8] = (Convert.ToDouble(TxData2[30] + TxData2[29] * 256d) / 100d).ToString("0.00");
-                                 dataValue[9] = (Convert.ToDouble(TxData2[54] + TxData2[53] * 256d) / 100d).ToString("0.00");
+                                 dataValue[3] = ((replyData[26] + replyData[25] * 256 + (replyData[28] + replyData[27] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[4] = (Convert.ToDouble(replyData[48] + replyData[47] * 256d) / 100d).ToString("0.00");
+                                 dataValue[5] = (Convert.ToDouble(replyData[46] + replyData[45] * 256d) / 100d).ToString("0.00");
+                                 dataValue[6] = ((replyData[50] + replyData[49] * 256d + (replyData[52] + replyData[51] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[7] = (Convert.ToDouble(replyData[32] + replyData[31] * 256d) / 100d).ToString("0.00");
+                                 dataValue[8] = (Convert.ToDouble(replyData[30] + replyData[29] * 256d) / 100d).ToString("0.00");
+                                 dataValue[9] = (Convert.ToDouble(replyData[54] + replyData[53] * 256d) / 100d).ToString("0.00");
                                  // Not scaled, unlike its neighbours.
-                                 dataValue[10] = Convert.ToString(Convert.ToDouble(TxData2[60] + TxData2[59] * 256));
-                                 dataValue[11] = Convert.ToString(Convert.ToDouble(TxData2[76] + TxData2[75] * 256) / 100);
-                                 dataValue[12] = Convert.ToString(Convert.ToDouble(TxData2[78] + TxData2[77] * 256) / 100);
+                                 dataValue[10] = Convert.ToString(Convert.ToDouble(replyData[60] + replyData[59] * 256));
+                                 dataValue[11] = Convert.ToString(Convert.ToDouble(replyData[76] + replyData[75] * 256) / 100);
+                                 dataValue[12] = Convert.ToString(Convert.ToDouble(replyData[78] + replyData[77] * 256) / 100);
                                  // dataValue[13..15] stay raw because InsertData turns them into
                                  // status texts.
-                                 dataValue[13] = Convert.ToString(Convert.ToDouble(TxData2[64] + TxData2[63] * 256));
-                                 dataValue[14] = Convert.ToString(Convert.ToDouble(TxData2[66] + TxData2[65] * 256));
-                                 dataValue[15] = Convert.ToString(Convert.ToDouble(TxData2[68] + TxData2[67] * 256));                                 
-                                 dataValue[16] = ((TxData2[80] + TxData2[79] * 256 + (TxData2[82] + TxData2[81] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[17] = ((TxData2[84] + TxData2[83] * 256 + (TxData2[86] + TxData2[85] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[18] = ((TxData2[88] + TxData2[87] * 256 + (TxData2[90] + TxData2[89] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[19] = ((TxData2[92] + TxData2[91] * 256 + (TxData2[94] + TxData2[93] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[20] = ((TxData2[96] + TxData2[95] * 256 + (TxData2[98] + TxData2[97] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[21] = ((TxData2[100] + TxData2[99] * 256 + (TxData2[102] + TxData2[101] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[22] = ((TxData2[104] + TxData2[103] * 256 + (TxData2[106] + TxData2[105] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[23] = ((TxData2[108] + TxData2[107] * 256 + (TxData2[110] + TxData2[109] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[13] = Convert.ToString(Convert.ToDouble(replyData[64] + replyData[63] * 256));
+                                 dataValue[14] = Convert.ToString(Convert.ToDouble(replyData[66] + replyData[65] * 256));
+                                 dataValue[15] = Convert.ToString(Convert.ToDouble(replyData[68] + replyData[67] * 256));                                 
+                                 dataValue[16] = ((replyData[80] + replyData[79] * 256 + (replyData[82] + replyData[81] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[17] = ((replyData[84] + replyData[83] * 256 + (replyData[86] + replyData[85] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[18] = ((replyData[88] + replyData[87] * 256 + (replyData[90] + replyData[89] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[19] = ((replyData[92] + replyData[91] * 256 + (replyData[94] + replyData[93] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[20] = ((replyData[96] + replyData[95] * 256 + (replyData[98] + replyData[97] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[21] = ((replyData[100] + replyData[99] * 256 + (replyData[102] + replyData[101] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[22] = ((replyData[104] + replyData[103] * 256 + (replyData[106] + replyData[105] * 256d) * 65536d) / 100d).ToString("0.00");
+                                 dataValue[23] = ((replyData[108] + replyData[107] * 256 + (replyData[110] + replyData[109] * 256d) * 65536d) / 100d).ToString("0.00");
                                  // Bytes 20..15 are year (after "20"), month, day, hour, minute
                                  // and second, with no zero padding.
-                                 dataValue[24] = "20" + TxData2[20].ToString() + "/" + TxData2[19].ToString() + "/" + TxData2[18].ToString() + "  " + TxData2[17].ToString() + ":" + TxData2[16].ToString() + ":" + TxData2[15].ToString();
+                                 dataValue[24] = "20" + replyData[20].ToString() + "/" + replyData[19].ToString() + "/" + replyData[18].ToString() + "  " + replyData[17].ToString() + ":" + replyData[16].ToString() + ":" + replyData[15].ToString();
                                  InsertData(controllerid, dataValue);
-                                 m = 0;
+                                 replyLength = 0;
                                  respondFlag = true;                               
                              }
-                             else if (m < 113 && m != 5)
+                             else if (replyLength < 113 && replyLength != 5)
                              {
                                  // The rest of the reply has not arrived yet.
                                  break;
                              }
-                             else if (m != 0)
+                             else if (replyLength != 0)
                              {
                                  // A failure frame or a wrong length: the same record is asked for
                                  // again, and the next one waits for its reply.
                                  readRunninglog55();
-                                 m = 0;
+                                 replyLength = 0;
                              } 
                              break;
                      }
