@@ -27,10 +27,11 @@ namespace eLOG01
         /// </summary>
         private int replyLength=0;
         /// <summary>
-        /// sn is one past the last record to read, and sm is the next record to request.
+        /// endLogNum is one past the last record to read, and nextLogNum is the next record to
+        /// request.
         /// </summary>
-        private int sn = 0;
-        private int sm = 0;
+        private int endLogNum = 0;
+        private int nextLogNum = 0;
         private int logcount = 0;
         int timeOutCount = 0;
         bool timeOutBool = false;
@@ -421,12 +422,12 @@ namespace eLOG01
 
         private void timeOuttimer_Tick(object sender, EventArgs e)
         {            
-             // Adds 100 per tick. At exactly 2000 with no reply, sm steps back and respondFlag is
-             // set, as in readLogtimer_Tick, so the same record is asked for again.
+             // Adds 100 per tick. At exactly 2000 with no reply, nextLogNum steps back and
+             // respondFlag is set, as in readLogtimer_Tick, so the same record is asked for again.
              timeOutCount=timeOutCount+100;
              while (timeOutCount == 2 * 1000 && timeOutBool)
              {
-                 sm--;
+                 nextLogNum--;
                  timeOutCount=0;
                  timeOuttimer.Stop();
                  timeOuttimer.Dispose();
@@ -448,7 +449,7 @@ namespace eLOG01
                 timeOuttimer.Start();
                 timeOutBool = true;
                 // At most one request per tick, since respondFlag is cleared after each write.
-                while (sn > sm && respondFlag)
+                while (endLogNum > nextLogNum && respondFlag)
                 {
                     // Skipped when Kd equals Accu, which also avoids dividing by zero when both
                     // are 0. For example, Kd 49 of Accu 200 gives (49+1)/200 = 25%.
@@ -458,20 +459,20 @@ namespace eLOG01
                         progrseelabel1.Text = (mOwnerChannel.Kd + 1).ToString() + " / " + (mOwnerChannel.Accu).ToString();
                     }
                     serialPort1.Write(dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
-                        sm, 1), 0, dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
-                        sm, 1).Length);
-                    sm++;
+                        nextLogNum, 1), 0, dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
+                        nextLogNum, 1).Length);
+                    nextLogNum++;
                     respondFlag = false;
                     timeOutBool = true;
                     // Kd counts records requested so far, measured from the first record number.
-                    mOwnerChannel.Kd = Convert.ToDouble(sm) - Convert.ToDouble(startLogNumLabel.Text);//已读条数
+                    mOwnerChannel.Kd = Convert.ToDouble(nextLogNum) - Convert.ToDouble(startLogNumLabel.Text);//已读条数
                 }
                 timeOutCount=timeOutCount+100;
-                // On timeout, sm steps back so the same record is requested again, and respondFlag
-                // reopens the request loop.
+                // On timeout, nextLogNum steps back so the same record is requested again, and
+                // respondFlag reopens the request loop.
                 while (timeOutCount == 2 * 1000 && timeOutBool)
                 {
-                    sm--;
+                    nextLogNum--;
                     timeOuttimer.Stop();
                     timeOuttimer.Dispose();
                     timeOutBool = false;
@@ -480,8 +481,8 @@ namespace eLOG01
                     timeOutCount=0;
                 }                
                 // Once the reply to the last record is handled, Servo goes false; a lost reply
-                // before that still steps sm back above.
-                if (sm == sn && respondFlag)
+                // before that still steps nextLogNum back above.
+                if (nextLogNum == endLogNum && respondFlag)
                 {
                     mOwnerChannel.Servo = false;
                 }
@@ -499,13 +500,13 @@ namespace eLOG01
         //---下发运行日记---
         private void readRunninglog55()
         { 
-            // Requests record sm - 1 again, the one last asked for, with the current slave ID.
-            // respondFlag is cleared until the reply is handled.
+            // Requests record nextLogNum - 1 again, the one last asked for, with the current slave
+            // ID. respondFlag is cleared until the reply is handled.
             serialPort1.Write(dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
-                        sm - 1, 1), 0, dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
-                        sm - 1, 1).Length);
+                        nextLogNum - 1, 1), 0, dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
+                        nextLogNum - 1, 1).Length);
             respondFlag = false;
-            mOwnerChannel.Kd = Convert.ToDouble(sm) - Convert.ToDouble(startLogNumLabel.Text);//已读条数
+            mOwnerChannel.Kd = Convert.ToDouble(nextLogNum) - Convert.ToDouble(startLogNumLabel.Text);//已读条数
 
         }
 
@@ -620,9 +621,9 @@ namespace eLOG01
                 readLogtimer.Enabled = true; 
                 readLogtimer.Interval = 100;
                 respondFlag = true;
-                // For example, start 300 and count 50 read records 300..349, with sn = 350.
-                sm = Convert.ToInt32(startLogNumLabel.Text);
-                sn = Convert.ToInt32(LogCountlabel1.Text) + sm;
+                // For example, start 300 and count 50 read records 300..349, with endLogNum = 350.
+                nextLogNum = Convert.ToInt32(startLogNumLabel.Text);
+                endLogNum = Convert.ToInt32(LogCountlabel1.Text) + nextLogNum;
                 // Accu is the total used for progress, so it holds the count and not the end
                 // record.
                 mOwnerChannel.Accu = Convert.ToDouble(LogCountlabel1.Text);
