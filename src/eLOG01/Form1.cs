@@ -324,7 +324,7 @@ namespace eLOG01
                              {
                                  // A failure frame or a wrong length: the same record is asked for
                                  // again, and the next one waits for its reply.
-                                 readRunninglog55();
+                                 readRunninglogAgain();
                                  replyLength = 0;
                              } 
                              break;
@@ -402,7 +402,7 @@ namespace eLOG01
                         "当日累计充电量(KWh)","当月累计充电量(KWh)","当年累计充电量(KWh)","总累计充电量(KWh)"
                     };
                     // The header starts the file anew; the rows are appended below it.
-                    InsertData001(tableName, dataValue);
+                    InsertHeader(tableName, dataValue);
                 }
                 catch
                 { }
@@ -498,7 +498,7 @@ namespace eLOG01
         }
 
         //---下发运行日记---
-        private void readRunninglog55()
+        private void readRunninglogAgain()
         { 
             // Requests record nextLogNum - 1 again, the one last asked for, with the current slave
             // ID. respondFlag is cleared until the reply is handled.
@@ -513,7 +513,7 @@ namespace eLOG01
         /// <summary> 
         /// 插入数据  
         /// </summary> 
-        public void InsertData001(string tableName, string[] dataValue)
+        public void InsertHeader(string tableName, string[] dataValue)
         {
             try
             {
