@@ -521,25 +521,25 @@ namespace eLOG01
                 // field. A comma inside a value would shift the later columns.
                 FileStream fs = new FileStream(path, FileMode.Create);
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.UTF8);
-                string a = "";
-                int b = dataValue.Length;
-                for (int i = 0; i < b; i++)
+                string line = "";
+                int count = dataValue.Length;
+                for (int i = 0; i < count; i++)
                 {
                     if (dataValue[i] == null)
                     {
-                        a = a ?? "";
+                        line = line ?? "";
                     }
                     else
                     {
-                        a = a + dataValue[i];
+                        line = line + dataValue[i];
                     };
 
-                    if (i < b - 1)
+                    if (i < count - 1)
                     {
-                        a = a + ",";
+                        line = line + ",";
                     }
                 }
-                sw.WriteLine(a);//开始写入值   
+                sw.WriteLine(line);//开始写入值   
                 sw.Flush();//清除缓冲区  
                 sw.Close();
                 fs.Close();
@@ -558,11 +558,11 @@ namespace eLOG01
                 // per status table.
                 ushort[] statusWords = new ushort[] { Convert.ToUInt16(dataValue[13]), Convert.ToUInt16(dataValue[14]), Convert.ToUInt16(dataValue[15]), Convert.ToUInt16(0) };
                 int[] statusIndexes = dataConvertor.UshortsToStatusIndexes(statusWords);
-                string a = dataConvertor.ArrayStatus[statusIndexes[0]][0];
-                string b = dataConvertor.ChargeStatus[statusIndexes[1]][0];
-                string c = dataConvertor.BatteryStatus[statusIndexes[2]][0];
-                string d = dataConvertor.LoadStatus[statusIndexes[3]][0];
-                string e = dataConvertor.ControllerStatus[statusIndexes[4]][0];
+                string arrayStatus = dataConvertor.ArrayStatus[statusIndexes[0]][0];
+                string chargeStatus = dataConvertor.ChargeStatus[statusIndexes[1]][0];
+                string batteryStatus = dataConvertor.BatteryStatus[statusIndexes[2]][0];
+                string loadStatus = dataConvertor.LoadStatus[statusIndexes[3]][0];
+                string controllerStatus = dataConvertor.ControllerStatus[statusIndexes[4]][0];
                 // The raw status numbers are replaced by texts in columns 13 to 17, and the
                 // timestamp goes last.
                 string[] dataValuetrue = new string[] { 
@@ -570,8 +570,8 @@ namespace eLOG01
                     dataValue[3], dataValue[4], dataValue[5], 
                     dataValue[6], dataValue[7], dataValue[8], 
                     dataValue[9],dataValue[10],dataValue[11], 
-                    dataValue[12], a,b,c,
-                    d, e, dataValue[16],
+                    dataValue[12], arrayStatus,chargeStatus,batteryStatus,
+                    loadStatus, controllerStatus, dataValue[16],
                     dataValue[17],dataValue[18],dataValue[19],
                     dataValue[20],dataValue[21],dataValue[22],
                     dataValue[23],dataValue[24]
@@ -580,25 +580,25 @@ namespace eLOG01
                            
                 FileStream fs1 = new FileStream(path, FileMode.Append);
                 StreamWriter sw1 = new StreamWriter(fs1, System.Text.Encoding.UTF8);
-                string c1 = "";
-                int n1 = dataValuetrue.Length;
-                for (int i = 0; i < n1; i++)
+                string line = "";
+                int count = dataValuetrue.Length;
+                for (int i = 0; i < count; i++)
                 {
                     if (dataValuetrue[i] == null)
                     {
-                        c1 = c1 ?? "";
+                        line = line ?? "";
                     }
                     else
                     {
-                        c1 = c1 + dataValuetrue[i];
+                        line = line + dataValuetrue[i];
                     };
 
-                    if (i < n1 - 1)
+                    if (i < count - 1)
                     {
-                        c1 = c1 + ",";
+                        line = line + ",";
                     }
                 }
-                sw1.WriteLine(c1);//开始写入值  
+                sw1.WriteLine(line);//开始写入值  
                 sw1.Flush();//清除缓冲区  
                 sw1.Close();
                 fs1.Close();
