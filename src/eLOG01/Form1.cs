@@ -275,22 +275,22 @@ namespace eLOG01
                                  string controllerid = controllerIDlabel1.Text;
                                  string[] dataValue = new string[25];                                
                                 // Big-endian 32-bit record number in bytes 11..14.
-                                dataValue[0] =Convert.ToInt32(replyData[14] + replyData[13] * 256 + replyData[12] * 65536 + replyData[11] * 16777216).ToString();
+                                dataValue[0] =(replyData[14] + replyData[13] * 256 + replyData[12] * 65536 + replyData[11] * 16777216).ToString();
                                  // 16-bit values are big-endian (high byte at the lower index) and
                                  // scaled by 1/100. For example, 0x04,0xD2 gives 1234, written as
                                  // "12.34".
-                                 dataValue[1] = (Convert.ToDouble(replyData[24] + replyData[23] * 256d) / 100d).ToString("0.00");
-                                 dataValue[2] = (Convert.ToDouble(replyData[22] + replyData[21] * 256d) / 100d).ToString("0.00");
+                                 dataValue[1] = ((replyData[24] + replyData[23] * 256d) / 100d).ToString("0.00");
+                                 dataValue[2] = ((replyData[22] + replyData[21] * 256d) / 100d).ToString("0.00");
                                  // 32-bit values are two big-endian 16-bit words with the low word
                                  // first. For example, words 0x0001 then 0x0002 give 1 + 2*65536 =
                                  // 131073, written as "1310.73".
                                  dataValue[3] = ((replyData[26] + replyData[25] * 256 + (replyData[28] + replyData[27] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[4] = (Convert.ToDouble(replyData[48] + replyData[47] * 256d) / 100d).ToString("0.00");
-                                 dataValue[5] = (Convert.ToDouble(replyData[46] + replyData[45] * 256d) / 100d).ToString("0.00");
+                                 dataValue[4] = ((replyData[48] + replyData[47] * 256d) / 100d).ToString("0.00");
+                                 dataValue[5] = ((replyData[46] + replyData[45] * 256d) / 100d).ToString("0.00");
                                  dataValue[6] = ((replyData[50] + replyData[49] * 256d + (replyData[52] + replyData[51] * 256d) * 65536d) / 100d).ToString("0.00");
-                                 dataValue[7] = (Convert.ToDouble(replyData[32] + replyData[31] * 256d) / 100d).ToString("0.00");
-                                 dataValue[8] = (Convert.ToDouble(replyData[30] + replyData[29] * 256d) / 100d).ToString("0.00");
-                                 dataValue[9] = (Convert.ToDouble(replyData[54] + replyData[53] * 256d) / 100d).ToString("0.00");
+                                 dataValue[7] = ((replyData[32] + replyData[31] * 256d) / 100d).ToString("0.00");
+                                 dataValue[8] = ((replyData[30] + replyData[29] * 256d) / 100d).ToString("0.00");
+                                 dataValue[9] = ((replyData[54] + replyData[53] * 256d) / 100d).ToString("0.00");
                                  // Not scaled, unlike its neighbours.
                                  dataValue[10] = Convert.ToString(Convert.ToDouble(replyData[60] + replyData[59] * 256));
                                  dataValue[11] = Convert.ToString(Convert.ToDouble(replyData[76] + replyData[75] * 256) / 100);
@@ -344,8 +344,7 @@ namespace eLOG01
             // mOwnerChannel must exist before any button is used, because OperateSerialPort and
             // the timers dereference it.
             SetSerialPortComboBox();
-            InterData a1 = new InterData();
-            mOwnerChannel = a1;
+            mOwnerChannel = new InterData();
             // Mono never raises DataReceived, so there a background poll calls its handler while
             // bytes are waiting, until the form is gone.
             if (Type.GetType("Mono.Runtime") != null)
@@ -455,7 +454,7 @@ namespace eLOG01
                     // are 0. For example, Kd 49 of Accu 200 gives (49+1)/200 = 25%.
                     if (mOwnerChannel.Accu != mOwnerChannel.Kd)
                     {
-                        progressBar1.Value = Convert.ToInt32(Convert.ToDouble(mOwnerChannel.Kd + 1) / Convert.ToDouble(mOwnerChannel.Accu) * 100);
+                        progressBar1.Value = Convert.ToInt32((mOwnerChannel.Kd + 1) / mOwnerChannel.Accu * 100);
                         progrseelabel1.Text = (mOwnerChannel.Kd + 1).ToString() + " / " + (mOwnerChannel.Accu).ToString();
                     }
                     serialPort1.Write(dataConvertor.requestReadDataLog(Convert.ToByte(controllerIDlabel1.Text),
@@ -556,7 +555,7 @@ namespace eLOG01
             {
                 // The fourth status word is always 0. Five indexes are read from the result, one
                 // per status table.
-                ushort[] statusWords = new ushort[] { Convert.ToUInt16(dataValue[13]), Convert.ToUInt16(dataValue[14]), Convert.ToUInt16(dataValue[15]), Convert.ToUInt16(0) };
+                ushort[] statusWords = new ushort[] { Convert.ToUInt16(dataValue[13]), Convert.ToUInt16(dataValue[14]), Convert.ToUInt16(dataValue[15]), 0 };
                 int[] statusIndexes = dataConvertor.UshortsToStatusIndexes(statusWords);
                 string arrayStatus = dataConvertor.ArrayStatus[statusIndexes[0]][0];
                 string chargeStatus = dataConvertor.ChargeStatus[statusIndexes[1]][0];

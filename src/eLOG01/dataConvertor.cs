@@ -32,8 +32,8 @@ namespace eLOG01
             byte[] data = new byte[dataLength];
 
             data[0] = deviceID;
-            data[1] = Convert.ToByte(0x46);
-            data[2] = Convert.ToByte(0x00);
+            data[1] = 0x46;
+            data[2] = 0x00;
             data[3] = 0x00;//R01
             data[4] = 0x00;//R02 
             data[5] = 0x00;//R03 
@@ -48,8 +48,7 @@ namespace eLOG01
             data[14] = 0x00;//R12
 
             byte[] returnData = new byte[dataLength + 2];
-            byte[] crcData = new byte[2];
-            crcData = CheckData.CRC16_C(data);
+            byte[] crcData = CheckData.CRC16_C(data);
             for (int i = 0; i < dataLength; i++)
             {
                 returnData[i] = data[i];
@@ -71,8 +70,8 @@ namespace eLOG01
             ushort dataLength = 11;
             byte[] data = new byte[dataLength];
             data[0] = deviceID;
-            data[1] = Convert.ToByte(0x47);
-            data[2] = Convert.ToByte(0x00);
+            data[1] = 0x47;
+            data[2] = 0x00;
 
             // Big-endian split of startNum; for example 300 gives 00 00 01 2C. A negative startNum
             // makes Convert.ToByte throw OverflowException.
@@ -89,8 +88,7 @@ namespace eLOG01
             data[10] = Convert.ToByte(logCount % 65536 % 256);// D17003，低字节
 
             byte[] returnData = new byte[dataLength + 2];
-            byte[] crcData = new byte[2];
-            crcData = CheckData.CRC16_C(data);
+            byte[] crcData = CheckData.CRC16_C(data);
             for (int i = 0; i < dataLength; i++)
             {
                 returnData[i] = data[i];
