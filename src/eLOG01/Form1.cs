@@ -4,20 +4,19 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.IO;
 using System.Drawing;
-using eLOG01;
 namespace eLOG01
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// signIndex picks how the next reply is parsed: 0 slave ID, 1 record count, 2 one log
-        /// record. It must be set before each request is written.
-        /// </summary>
         private SerialPort port;
         private byte[] TxData1 = new byte[0];
         private byte[] replyData = new byte[0];
         private byte slaveID = 0x01;
         private string[] portName;
+        /// <summary>
+        /// signIndex picks how the next reply is parsed: 0 slave ID, 1 record count, 2 one log
+        /// record. It must be set before each request is written.
+        /// </summary>
         private int signIndex = 0;
         private InterData mOwnerChannel;
         private string path;
