@@ -382,7 +382,7 @@ namespace eLOG01
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
 
-                string localFilePath=saveFileDialog1.FileName.ToString(); //获得文件路径
+                string localFilePath=saveFileDialog1.FileName; //获得文件路径
                 localFilePath.Substring(localFilePath.LastIndexOf("\\") + 1);
                 path = localFilePath;
                 //----在文件开始部分添加各列名称----
