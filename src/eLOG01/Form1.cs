@@ -319,7 +319,7 @@ namespace eLOG01
                                  // The rest of the reply has not arrived yet.
                                  break;
                              }
-                             else if (replyLength != 0)
+                             else
                              {
                                  // A failure frame or a wrong length: the same record is asked for
                                  // again, and the next one waits for its reply.
